@@ -112,6 +112,7 @@ public class GBNHZshow : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () { //Этот метод проверяет таймер и показывает рекламу при его истечении
+		t -= Time.unscaledDeltaTime; //Unscaled time keeps the timer running while timeScale is 0
 		if (t < 0) {
 			if ( Heyzap.HZInterstitialAd.IsAvailable() ) { //Проверяем готовность рекламы
 				t = updatetime; //Если где-то ошибка через n секунд предлогается попробовать ещё раз
