@@ -73,9 +73,9 @@ public class AdsTests {
 		Run(2.5f);
 		HZInterstitialAd.NoFill = false;
 		HZInterstitialAd.Fetch();
-		Run(1f);
+		Run(115f); //Not shown: the wait restarted from updatetime
 		AssertPaused(false);
-		Run(120f);
+		Run(6f);
 		AssertPaused(true);
 	}
 
