@@ -29,7 +29,9 @@ public class GBNHZshowReward : MonoBehaviour {
 				//Hide the ad
 				//Закрыли рекламу с видео или без
 				PauseOff();
-				// Runs on every hide; rewardType 1 and any other value grant nothing.
+			}
+			if ( adState.Equals("incentivized_result_complete") ) {
+				// Only a video watched to the end pays; rewardType 1 and any other value grant nothing.
 				if (rewardType == 0) { //Если деньги
 					GameObject.FindObjectOfType<MenuManager>().GiveHimSomeMoney(); //Выдаём деньги
 				} else if (rewardType == 1) {

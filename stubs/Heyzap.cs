@@ -37,9 +37,12 @@ namespace Heyzap {
 			Send("show");
 		}
 
-		public static void Close () { //The player closes the ad
+		public static void Close (bool watched = true) { //The player closes the ad, a video watched to the end or not
 			if (up) {
 				up = false;
+				if (typeof(T) == typeof(HZIncentivizedAd)) {
+					Send(watched ? "incentivized_result_complete" : "incentivized_result_incomplete");
+				}
 				Send("hide");
 			}
 		}

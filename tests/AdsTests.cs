@@ -88,7 +88,7 @@ public class AdsTests {
 	}
 
 	[Fact]
-	public void TheRewardedVideoShowsAfterItsLoadAndPaysOnClose () {
+	public void TheRewardedVideoShowsAfterItsLoadAndPaysWhenWatched () {
 		(MenuManager menu, GBNHZbtnReward btn) = RewardScene(0);
 		btn.OnClick(); //While loading: starts nothing
 		Run(1.4f);
@@ -98,8 +98,11 @@ public class AdsTests {
 		Assert.Null(Object.FindObjectOfType<GBNHZshowReward>());
 		btn.OnClick(); //Loading ended: this click works
 		Assert.NotNull(Object.FindObjectOfType<GBNHZshowReward>());
-		HZIncentivizedAd.Close();
+		HZIncentivizedAd.Close(false); //Closed before its end: no pay
 		AssertPaused(false);
+		Assert.Equal(0, menu.money);
+		Run(1.6f);
+		HZIncentivizedAd.Close();
 		Assert.Equal(100, menu.money);
 	}
 
