@@ -105,8 +105,8 @@ public class GBNHZshow : MonoBehaviour {
 	}
 
 	public void ShowWithDelay (float delay) { //Показ через некоторое время
-		GameObject instansa = new GameObject("GBNHZadsWithDelay_"+delay.ToString()); //Создаем объект на котором будет происходить преыв задержки
-		AdsWithDelay adsDelay = instansa.AddComponent<AdsWithDelay>(); //Добавляем к объекту скрипт ожидания
+		GameObject delayObject = new GameObject("GBNHZadsWithDelay_"+delay.ToString()); //Создаем объект на котором будет происходить преыв задержки
+		AdsWithDelay adsDelay = delayObject.AddComponent<AdsWithDelay>(); //Добавляем к объекту скрипт ожидания
 		adsDelay.delay = delay; //Установка задержки
 	}
 	
